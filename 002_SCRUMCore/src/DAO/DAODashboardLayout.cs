@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+
+using SCRUM.Core.BusinessObjects;
+using SCRUM.Core.DataProviders;
+
+namespace SCRUM.Core.DAO
+{
+    /// <summary>
+    /// Static DAO class for accessing data concerning DashboardLayouts.
+    /// </summary>
+    public static class DAODashboardLayout
+    {
+        /// <summary>
+        /// Creates the default layout for the specified user.
+        /// </summary>
+        /// <param name="newUser">The new user.</param>
+        public static void CreateDefaultLayout(User newUser)
+        {
+            // -1 means no template profile exists for the user's default role.
+            int usersourceID = DAOUser.GetUserProfileID(newUser.DefaultRoleID);
+
+            if (usersourceID != -1)
+            {
+
+                // Copies every tab of the profile, with its columns and widgets, to the new user.
+                CopyDashboardLayout(usersourceID, newUser.ID);
+            }
+            else
+            {
+                // AddTab creates the tab for the user returned by the membership provider's
+                // GetUser, not for newUser. This branch therefore only reaches newUser when
+                // newUser is the one logged in.
+                DAOWidgetTab.AddTab("Start");
+            }
+        }
+
+        /// <summary>
+        /// Copies the dashboard layout.
+        /// </summary>
+        /// <param name="usersourceID">The usersource ID.</param>
+        /// <param name="userID">The user ID.</param>
+        public static void CopyDashboardLayout(int usersourceID, int userID)
+        {
+            IList<WidgetTab> tabs = DAOWidgetTab.GetTabsForProfile(usersourceID);
+
+            for (int t = 0; t < tabs.Count; t++)
+            {
+                DAOWidgetTab.CopyTabForUser(tabs[t], userID);
+            }
+        }
+    }
+}
