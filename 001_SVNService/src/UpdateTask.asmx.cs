@@ -5,7 +5,6 @@ using System.Web.Services;
 using System.Xml.Linq;
 using SCRUM.Core.DAO;
 using SCRUM.Core.BusinessObjects;
-using SCRUM.Core.Utils;
 using System.Text;
 
 namespace SVNService
@@ -53,7 +52,7 @@ namespace SVNService
 
         //إنشاء التعليق
         StringBuilder commentStr = new StringBuilder();
-        commentStr.AppendLine(string.Format("{1} [{0}]", revison, (string)HttpContext.GetLocalResourceObject("~/UpdateTask.asmx", "Revision")));
+        commentStr.AppendLine(string.Format("{1} [{0}]", revison, (string)HttpContext.GetLocalResourceObject("/UpdateTask.asmx", "Revision")));
         if (taskEffort.HasValue)
         {
           User user = DAOUser.GetByLogin(userLogin);
@@ -62,8 +61,8 @@ namespace SVNService
           commentStr.AppendLine(string.Format("{0}h.", taskEffort.Value));
         }
         if (!string.IsNullOrEmpty(taskState))
-          commentStr.AppendLine(string.Format("{0} {1}", (string)HttpContext.GetLocalResourceObject("~/UpdateTask.asmx", "NewState"),
-                                                         (string)HttpContext.GetLocalResourceObject("~/UpdateTask.asmx", taskState)));
+          commentStr.AppendLine(string.Format("{0} {1}", (string)HttpContext.GetLocalResourceObject("/UpdateTask.asmx", "NewState"),
+                                                         (string)HttpContext.GetLocalResourceObject("/UpdateTask.asmx", taskState)));
         commentStr.AppendLine();
         commentStr.AppendLine(string.Format("{0}", comment));
 

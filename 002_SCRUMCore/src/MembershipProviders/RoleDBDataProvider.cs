@@ -44,7 +44,10 @@ namespace SCRUM.Core.MembershipProviders
 
                 IDataReader reader = MembershipDBDataProvider.GetGrid("role/GetUsersInRoleInTeam", roleNameParameter, teamIDParameter);
 
-                while (reader.NextResult()) { }
+                while (reader.Read())
+                {
+                    users.Add(MembershipDBDataProvider.ReadUser(reader));
+                }
 
                 return users;
             }

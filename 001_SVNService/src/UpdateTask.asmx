@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="UpdateTask.asmx.cs" Class="SVNService.UpdateTaskService" %>
