@@ -47,7 +47,7 @@ namespace SCRUM.Core.DataProviders
                     {
                         // Load registered providers and point provider
                         // to the default provider
-                        DataProviderSection section = (DataProviderSection)WebConfigurationManager.GetSection("DataEngine/dataProvider");
+                        DataProviderSection section = (DataProviderSection)System.Configuration.ConfigurationManager.GetSection("DataEngine/dataProvider");
                         providers = new DataProviderCollection();
 
                         ProvidersHelper.InstantiateProviders(section.Providers, providers, typeof(DataProvider));

@@ -71,7 +71,7 @@ namespace SCRUM.Core.MembershipProviders
                     {
                         // Load registered providers and point membershipProvider
                         // to the default provider
-                        MembershipDataProviderSection section = (MembershipDataProviderSection)WebConfigurationManager.GetSection("DataEngine/membershipDataProvider");
+                        MembershipDataProviderSection section = (MembershipDataProviderSection)System.Configuration.ConfigurationManager.GetSection("DataEngine/membershipDataProvider");
                         membershipProviders = new MembershipDataProviderCollection();
 
                         ProvidersHelper.InstantiateProviders(section.Providers, membershipProviders, typeof(MembershipDataProvider));
@@ -84,7 +84,7 @@ namespace SCRUM.Core.MembershipProviders
 
                         // Load registered providers and point roleProvider
                         // to the default provider
-                        RoleDataProviderSection roleSection = (RoleDataProviderSection)WebConfigurationManager.GetSection("DataEngine/roleDataProvider");
+                        RoleDataProviderSection roleSection = (RoleDataProviderSection)System.Configuration.ConfigurationManager.GetSection("DataEngine/roleDataProvider");
                         roleProviders = new RoleDataProviderCollection();
 
                         ProvidersHelper.InstantiateProviders(roleSection.Providers, roleProviders, typeof(RoleDataProvider));
