@@ -963,11 +963,12 @@ namespace SCRUM.Core.DataProviders
             Execute("column/DeleteColumn", "id", widgetColumn.ID);
         }
         /// <summary>
-        /// Adds a new column, as wide as the given one, before or after it.
+        /// Adds a new column, as wide as the given one, before or after it; a tab that has no
+        /// column yet gets its first column.
         /// </summary>
         public override void AddColumn(WidgetColumn widgetColumn, WidgetTab tab, bool before)
         {
-            Execute("column/AddColumn", "id", widgetColumn.ID, "tabID", tab.ID, "before", before);
+            Execute("column/AddColumn", "id", widgetColumn.ID, "tabID", tab.ID, "before", before, "width", widgetColumn.Width);
         }
         /// <summary>
         /// Swaps the widget with the one above or below it; the top widget does not move up, nor
