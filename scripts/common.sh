@@ -9,7 +9,7 @@ export MONO_IOMAP=all
 
 install_packages() {
     local missing=""
-    command -v mono >/dev/null && command -v msbuild >/dev/null || missing="$missing mono-devel"
+    command -v mono >/dev/null && command -v mcs >/dev/null || missing="$missing mono-devel"
     command -v fastcgi-mono-server4 >/dev/null || missing="$missing mono-fastcgi-server4"
     command -v nginx >/dev/null || missing="$missing nginx-light"
     [ -n "$PGBIN" ] || missing="$missing postgresql"

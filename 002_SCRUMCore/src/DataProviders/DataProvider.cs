@@ -755,7 +755,7 @@ namespace SCRUM.Core.DataProviders
 		/// Gets all tabs for user
 		/// </summary>
 		/// <param name="user">User whose widget tabs we are getting</param>
-		/// <returns>List of widgetTabs excluding active WidgetTab</returns>
+		/// <returns>List of all the user's widgetTabs, the active one too, in order</returns>
 		public abstract IList<WidgetTab> GetTabs(User user);
 
 		/// <summary>
