@@ -26,7 +26,6 @@ namespace SCRUM.Core.DataProviders
         public override void Initialize(string name, NameValueCollection config)
         {
             ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings[config["connectionStringName"]];
-            config.Remove("connectionStringName");
             base.Initialize(name, config);
             factory = DbProviderFactories.GetFactory(settings.ProviderName);
             connectionString = settings.ConnectionString;

@@ -36,7 +36,6 @@ namespace SCRUM.Core.MembershipProviders
         public override void Initialize(string name, NameValueCollection config)
         {
             ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings[config["connectionStringName"]];
-            config.Remove("connectionStringName");
             base.Initialize(name, config);
             factory = DbProviderFactories.GetFactory(settings.ProviderName);
             connection = factory.CreateConnection();
