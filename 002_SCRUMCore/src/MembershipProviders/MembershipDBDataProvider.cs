@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using System.Configuration;
 using System.Data;
 using System.Data.Common;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web;
@@ -89,21 +90,34 @@ namespace SCRUM.Core.MembershipProviders
         }
 
         /// <summary>
-        /// Opens the shared connection, reads the first user a command gives and closes it.
+        /// Opens the shared connection, makes an object of the first row a command gives and
+        /// closes it.
         /// </summary>
-        /// <returns>The user, or null when there is no row.</returns>
-        private static User GetOneUser(string location, params DbParameter[] parameters)
+        /// <returns>The object, or the type's default when there is no row.</returns>
+        private static T GetFirst<T>(string location, Func<IDataRecord, T> read, params DbParameter[] parameters)
         {
             try
             {
                 connection.Open();
                 IDataReader reader = GetGrid(location, parameters);
-                return reader.Read() ? ReadUser(reader) : null;
+                return reader.Read() ? read(reader) : default(T);
             }
             finally
             {
                 connection.Close();
             }
+        }
+
+        /// <summary>
+        /// The parameters of a user's data, the password left out.
+        /// </summary>
+        private static DbParameter[] UserParameters(User user, params DbParameter[] more)
+        {
+            DbParameter[] parameters = { CreateParameter("login", user.Login), CreateParameter("fullName", user.FullName),
+                CreateParameter("email", user.Email), CreateParameter("enabled", user.Enabled), CreateParameter("telephone", user.Telephone),
+                CreateParameter("im", user.IM), CreateParameter("description", user.Description),
+                CreateParameter("defaultRoleID", user.DefaultRoleID > 0 ? (object)user.DefaultRoleID : null), CreateParameter("velocity", user.Velocity) };
+            return parameters.Concat(more).ToArray();
         }
 
         /// <summary>
@@ -134,21 +148,8 @@ namespace SCRUM.Core.MembershipProviders
         /// </summary>
         public override User CreateUser(User user)
         {
-            try
-            {
-                connection.Open();
-                IDataReader reader = GetGrid("user/CreateUser", CreateParameter("login", user.Login), CreateParameter("password", HashPassword(user.Password)),
-                    CreateParameter("fullName", user.FullName), CreateParameter("email", user.Email), CreateParameter("enabled", user.Enabled),
-                    CreateParameter("telephone", user.Telephone), CreateParameter("im", user.IM), CreateParameter("description", user.Description),
-                    CreateParameter("defaultRoleID", user.DefaultRoleID > 0 ? (object)user.DefaultRoleID : null), CreateParameter("velocity", user.Velocity));
-                reader.Read();
-                user.ID = (int)reader["id"];
-                return user;
-            }
-            finally
-            {
-                connection.Close();
-            }
+            user.ID = GetFirst("user/CreateUser", r => (int)r["id"], UserParameters(user, CreateParameter("password", HashPassword(user.Password))));
+            return user;
         }
 
         /// <summary>
@@ -157,10 +158,7 @@ namespace SCRUM.Core.MembershipProviders
         public override void UpdateUser(MembershipUser membershipUser)
         {
             User user = (User)membershipUser;
-            Execute("user/UpdateUser", CreateParameter("id", user.ID), CreateParameter("login", user.Login),
-                CreateParameter("fullName", user.FullName), CreateParameter("email", user.Email), CreateParameter("enabled", user.Enabled),
-                CreateParameter("telephone", user.Telephone), CreateParameter("im", user.IM), CreateParameter("description", user.Description),
-                CreateParameter("defaultRoleID", user.DefaultRoleID > 0 ? (object)user.DefaultRoleID : null), CreateParameter("velocity", user.Velocity));
+            Execute("user/UpdateUser", UserParameters(user, CreateParameter("id", user.ID)));
         }
 
         /// <summary>
@@ -176,7 +174,7 @@ namespace SCRUM.Core.MembershipProviders
         /// </summary>
         public override User GetUserByID(int id)
         {
-            return GetOneUser("user/GetUserByID", CreateParameter("id", id));
+            return GetFirst("user/GetUserByID", ReadUser, CreateParameter("id", id));
         }
 
         /// <summary>
@@ -184,7 +182,7 @@ namespace SCRUM.Core.MembershipProviders
         /// </summary>
         public override MembershipUser GetUser(string username, bool userIsOnline)
         {
-            return GetOneUser("user/GetUserByLogin", CreateParameter("login", username));
+            return GetFirst("user/GetUserByLogin", ReadUser, CreateParameter("login", username));
         }
 
         /// <summary>
@@ -233,16 +231,7 @@ namespace SCRUM.Core.MembershipProviders
         /// </summary>
         public override int GetUserProfileID(int defaultRoleID)
         {
-            try
-            {
-                connection.Open();
-                IDataReader reader = GetGrid("user/GetUserProfileID", CreateParameter("defaultRoleID", defaultRoleID));
-                return reader.Read() ? (int)reader["id"] : -1;
-            }
-            finally
-            {
-                connection.Close();
-            }
+            return GetFirst("user/GetUserProfileID", r => (int?)(int)r["id"], CreateParameter("defaultRoleID", defaultRoleID)) ?? -1;
         }
 
         /// <summary>
