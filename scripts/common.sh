@@ -26,7 +26,7 @@ build() {
 # A new, empty cluster on 127.0.0.1:$DB_PORT run by user postgres, with the schema loaded.
 start_db() {
     local data=/tmp/scrum-pg-$DB_PORT
-    [ -f "$data/postmaster.pid" ] && su postgres -c "$PGBIN/pg_ctl -D $data -m fast stop" >/dev/null 2>&1
+    [ -f "$data/postmaster.pid" ] && su postgres -c "$PGBIN/pg_ctl -D $data -m fast stop" >/dev/null 2>&1 || true
     rm -rf "$data" && mkdir -p "$data" && chown postgres "$data"
     su postgres -c "$PGBIN/initdb -D $data -A trust -U postgres" >/dev/null
     su postgres -c "$PGBIN/pg_ctl -D $data -l $data/log -w -o '-p $DB_PORT -k /tmp -c listen_addresses=127.0.0.1' start" >/dev/null
@@ -54,8 +54,8 @@ start_web() {
 }
 
 stop_web() {
-    [ -f "$RUN/nginx.pid" ] && kill "$(cat "$RUN/nginx.pid")" 2>/dev/null
-    [ -f "$RUN/fastcgi.pid" ] && kill -- -"$(cat "$RUN/fastcgi.pid")" 2>/dev/null
+    [ -f "$RUN/nginx.pid" ] && kill "$(cat "$RUN/nginx.pid")" 2>/dev/null || true
+    [ -f "$RUN/fastcgi.pid" ] && kill -- -"$(cat "$RUN/fastcgi.pid")" 2>/dev/null || true
     rm -f "$RUN/nginx.pid" "$RUN/fastcgi.pid"
     sleep 1
 }
