@@ -687,10 +687,12 @@ namespace SCRUM.Core.DataProviders
         {
             return Execute("user/ChangeFullName", "login", login, "fullName", fullName) > 0;
         }
-        /// <inheritdoc/>
+        /// <summary>
+        /// Gets a user by login through the membership provider, which keeps the users.
+        /// </summary>
         public override User GetUserByLogin(string login)
         {
-            return GetOne("user/GetUserByLogin", MembershipDBDataProvider.ReadUser, "login", login);
+            return (User)MembershipProviderFactory.MembershipProvider.GetUser(login, false);
         }
         /// <summary>
         /// Gets the users in roles; -1 filters nothing.
@@ -722,7 +724,7 @@ namespace SCRUM.Core.DataProviders
         {
             foreach (string key in ws.Keys)
             {
-                Execute("widget/SaveWidgetSetting", "widgetID", widget.ID, "name", key, "value", ws[key], "isDefault", false);
+                SaveWidgetSetting(widget, key, ws[key]);
             }
         }
         /// <inheritdoc/>
