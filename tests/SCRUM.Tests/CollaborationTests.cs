@@ -119,20 +119,32 @@ namespace SCRUM.Tests
         [Fact]
         public void Burndown()
         {
-            Release release = Build.Release(Build.Project());
-            DateTime start = DateTime.Today.AddDays(-2);
-            Sprint sprint = DAOSprint.CreateNewSprint(new Sprint(0, "S", "d", start, start.AddDays(2)), release.ID);
-            BLI bli = Build.Bli(Build.Story(sprint));
-            Task task = Build.Task(bli, estimation: 10);
-            Build.Task(bli, estimation: 6);
-            User user = Build.User();
-            DAOWorkProgress.AddProgress(user.Login, task.ID, start.AddHours(10), 4, "");
-            DAOWorkProgress.AddProgress(user.Login, task.ID, start.AddDays(2).AddHours(10), 5, "");
+            // Day labels stay the sprint's days when this process is in another time zone than the server.
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "America/New_York");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                Release release = Build.Release(Build.Project());
+                DateTime start = DateTime.Today.AddDays(-2);
+                Sprint sprint = DAOSprint.CreateNewSprint(new Sprint(0, "S", "d", start, start.AddDays(2)), release.ID);
+                BLI bli = Build.Bli(Build.Story(sprint));
+                Task task = Build.Task(bli, estimation: 10);
+                Build.Task(bli, estimation: 6);
+                User user = Build.User();
+                DAOWorkProgress.AddProgress(user.Login, task.ID, start.AddHours(10), 4, "");
+                DAOWorkProgress.AddProgress(user.Login, task.ID, start.AddDays(2).AddHours(10), 5, "");
 
-            Assert.Equal(new[] { "Burndownchart for sprint", "user" }, DAOBurndownchart.GetChartTypes());
-            var days = DAOBurndownchart.GetProgressForSprint(sprint.ID);
-            Assert.Equal(new[] { start, start.AddDays(1), start.AddDays(2) }, days.Select(d => d.Date));
-            Assert.Equal(new[] { 12.0, 12.0, 7.0 }, days.Select(d => d.Remaining));
+                Assert.Equal(new[] { "Burndownchart for sprint", "user" }, DAOBurndownchart.GetChartTypes());
+                var days = DAOBurndownchart.GetProgressForSprint(sprint.ID);
+                Assert.Equal(new[] { start, start.AddDays(1), start.AddDays(2) }, days.Select(d => d.Date));
+                Assert.Equal(new[] { 12.0, 12.0, 7.0 }, days.Select(d => d.Remaining));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
         }
 
         [Fact]

@@ -138,19 +138,25 @@ namespace SCRUM.Tests
             var provider = SCRUM.Core.DataProviders.ProviderFactory.Provider;
 
             provider.SaveDefaultWidgetSettings(widget, new StringDictionary { { "rows", "10" }, { "color", "blue" } });
-            provider.SaveWidgetSettings(widget, new StringDictionary { { "rows", "5" } });
+            provider.SaveWidgetSettings(widget, new StringDictionary { { "rows", "5" }, { "pageSize", "20" } });
+            provider.SaveWidgetSetting(widget, "pageSize", "30");
+            provider.UpdateWidgetSetting(widget, "pageSize", "50");
             provider.SaveWidgetSetting(widget, "title", "Mine");
             provider.UpdateWidgetSetting(widget, "title", "Ours");
             StringDictionary settings = provider.LoadWidgetSettings(widget);
             Assert.Equal("5", settings["rows"]);
+            Assert.Equal("50", settings["pageSize"]);
             Assert.Equal("blue", settings["color"]);
             Assert.Equal("Ours", settings["title"]);
+            Assert.Equal(5, Db.Int("SELECT count(*) FROM widget_setting WHERE widget_id = @p0", widget.ID));
 
+            provider.DeleteSetting(widget, "pageSize");
             provider.DeleteSetting(widget, "rows");
             provider.DeleteSetting(widget, "title");
             settings = provider.LoadWidgetSettings(widget);
             Assert.Equal("10", settings["rows"]);
             Assert.False(settings.ContainsKey("title"));
+            Assert.False(settings.ContainsKey("pageSize"));
         }
 
         [Fact]

@@ -210,13 +210,16 @@ namespace SCRUM.Tests
 
             Assert.Equal("Review", DAOState.GetStateForType(state.ID, State.StateTypes.Task).Name);
             Assert.Null(DAOState.GetStateForType(state.ID, State.StateTypes.Bli));
-            Assert.Equal("In progress", DAOState.GetStateForType(2, State.StateTypes.Task).Name);
+            DAOState.UpdateState(DAOState.GetStateForType(2, State.StateTypes.Task));
+            Assert.Equal("InProgress", DAOState.GetStateForType(2, State.StateTypes.Task).Name);
             Assert.Equal("Planned", State.DefaultState(State.StateTypes.Sprint).Name);
             Assert.Equal(new[] { 1, 2, 3 }, DAOState.GetAllStatesForType(State.StateTypes.Bli).Select(s => s.ID));
             Task task = Build.Task();
             Assert.Equal("New", task.State.Name);
             Assert.Equal("New", task.BacklogItem.State.Name);
             Assert.Equal("New", task.BacklogItem.UserStory.State.Name);
+            DAOTask.UpdateTaskState(task.ID, "InProgress");
+            Assert.Equal(2, DAOTask.GetTaskByID(task.ID).State.ID);
 
             state.Name = "Reviewed";
             DAOState.UpdateState(state);
