@@ -5,6 +5,7 @@ using System.Web.Services;
 using System.Xml.Linq;
 using SCRUM.Core.DAO;
 using SCRUM.Core.BusinessObjects;
+using SCRUM.Core.MembershipProviders;
 using System.Text;
 
 namespace SVNService
@@ -40,6 +41,10 @@ namespace SVNService
         string revison = doc.Root.Element("revision").Value;
         string comment = doc.Root.Element("comment").Value;
         string userLogin = doc.Root.Element("user").Value;
+        string password = (string)doc.Root.Element("password");
+
+        if (!MembershipProviderFactory.MembershipProvider.ValidateUser(userLogin, password))
+          return "Unknown user or wrong password.";
 
         Task task = DAOTask.GetTaskByID(taskID);
 
@@ -48,7 +53,7 @@ namespace SVNService
           DAOTask.UpdateTaskState(taskID, taskState);
 
         if (taskEffort.HasValue)
-          DAOWorkProgress.AddProgress(userLogin, taskID, DateTime.Now, taskEffort.Value, comment);
+          DAOWorkProgress.AddProgress(userLogin, taskID, DateTime.Now, DAOUser.HoursToStoryPoints(taskEffort.Value, DAOUser.GetByLogin(userLogin)), comment);
 
         //إنشاء التعليق
         StringBuilder commentStr = new StringBuilder();
@@ -58,7 +63,7 @@ namespace SVNService
           User user = DAOUser.GetByLogin(userLogin);
           taskEffort = DAOUser.HoursToStoryPoints(taskEffort.Value, user);
 
-          commentStr.AppendLine(string.Format("{0}h.", taskEffort.Value));
+          commentStr.AppendLine(string.Format("{0} SP.", taskEffort.Value));
         }
         if (!string.IsNullOrEmpty(taskState))
           commentStr.AppendLine(string.Format("{0} {1}", (string)HttpContext.GetLocalResourceObject("/UpdateTask.asmx", "NewState"),

@@ -32,6 +32,7 @@ namespace SCRUM.Tests
             Assert.Equal("answer", DAOComment.GetAllCommentsForThread(thread.ID).Single().SubComments.Single().Text);
             Assert.Equal("answer", DAOComment.GetSubCommentsForComment(first.ID).Single().Text);
             Assert.Equal(thread.ID, DAOComment.GetCommentByID(first.ID).InThread.ID);
+            Assert.Equal(thread.ID, new Comment { ID = first.ID }.InThread.ID);
             Assert.Equal(3, DAOComment.GetCommentsForEntity(task.ID, "Task").Count);
             Assert.Equal("Full Name " + new DateTime(2026, 1, 2).ToShortDateString() + " :first", first.ToString());
 

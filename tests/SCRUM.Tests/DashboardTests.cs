@@ -180,8 +180,9 @@ namespace SCRUM.Tests
             Assert.Single(DAOWidgetTab.GetTabsForProfile(profile));
 
             User developer = Build.User(defaultRoleID: 4);
-            Build.LogOn(developer);
             DAODashboardLayout.CreateDefaultLayout(developer);
+            Assert.Equal("Admin", DAOWidgetTab.GetTabs().Single().Name);
+            Build.LogOn(developer);
             Assert.Equal("Start", DAOWidgetTab.GetTabs().Single().Name);
         }
 

@@ -41,15 +41,5 @@ namespace SCRUM.Tests
                 b AS (INSERT INTO bli (user_story_id, name, type_id) SELECT id, 'B', 1 FROM u RETURNING id)
                 INSERT INTO task (bli_id, name) SELECT id, 'T' FROM b RETURNING id");
         }
-
-        /// <summary>
-        /// A new user with a unique login and the given velocity; returns the login.
-        /// </summary>
-        public static string NewUser(int velocity = 1)
-        {
-            string login = "u" + Guid.NewGuid().ToString("N").Substring(0, 10);
-            Value("INSERT INTO users (login, password, full_name, velocity) VALUES (@p0, 'x', @p0, @p1)", login, velocity);
-            return login;
-        }
     }
 }

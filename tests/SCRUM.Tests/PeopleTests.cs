@@ -24,6 +24,7 @@ namespace SCRUM.Tests
             Assert.Equal("Ada Lovelace", DAOUser.GetByLogin(user.Login).FullName);
             Assert.Equal(user.Login, DAOUser.GetUserByID(user.ID).Login);
             Assert.Equal(user.Login, DAOUser.GetByID(user.ID).Login);
+            Assert.Single(new[] { DAOUser.GetByLogin(user.Login), DAOUser.GetByID(user.ID) }.Distinct());
             Assert.Equal(user.ID, DAOUser.GetUsers(-1, user.Login.ToUpper(), "lovelace", null, true, "", null, 3).Single().ID);
             Assert.Empty(DAOUser.GetUsers(user.ID, null, null, null, false, null, null, -1));
             Assert.Equal(2.0, DAOUser.HoursToStoryPoints(8, DAOUser.GetByID(user.ID)));
@@ -59,6 +60,13 @@ namespace SCRUM.Tests
 
             Assert.True(DAOUser.ResetPassword(user.ID, "reset-password"));
             Assert.True(DAOUser.ChangePassword(user.Login, "reset-password", "fourth-password", out status));
+
+            MembershipDataProvider membership = MembershipProviderFactory.MembershipProvider;
+            Assert.True(membership.ValidateUser(user.Login, "fourth-password"));
+            Assert.False(membership.ValidateUser(user.Login, "reset-password"));
+            Assert.False(membership.ValidateUser("nobody-at-all", "fourth-password"));
+            DAOUser.DisableUser(user.Login);
+            Assert.False(membership.ValidateUser(user.Login, "fourth-password"));
         }
 
         [Fact]

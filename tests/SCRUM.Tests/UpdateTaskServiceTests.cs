@@ -37,26 +37,26 @@ namespace SCRUM.Tests
         public void UpdateMovesTheTaskBooksTheHoursAndComments()
         {
             int task = Db.NewTask();
-            string user = Db.NewUser(velocity: 2);
+            string user = Build.User(velocity: 2).Login;
 
             string result = Update("<update><taskID>" + task + "</taskID><newTaskState>Done</newTaskState><workProgress>3</workProgress>"
-                + "<revision>1234</revision><comment>Fixed the parser</comment><user>" + user + "</user></update>");
+                + "<revision>1234</revision><comment>Fixed the parser</comment><user>" + user + "</user><password>secret1</password></update>");
 
             Assert.Equal("OK", result);
             Assert.Equal("Done", Db.Value("SELECT s.name FROM task t JOIN state s ON s.type = 4 AND s.id = t.state_id WHERE t.id = @p0", task));
-            Assert.Equal(3.0, Db.Value("SELECT w.story_points FROM work_progress w JOIN users u ON u.id = w.user_id WHERE w.task_id = @p0 AND u.login = @p1", task, user));
+            Assert.Equal(1.5, Db.Value("SELECT w.story_points FROM work_progress w JOIN users u ON u.id = w.user_id WHERE w.task_id = @p0 AND u.login = @p1", task, user));
             Assert.Equal(1, Db.Int("SELECT count(*) FROM thread WHERE entity_type = 'Task' AND entity_id = @p0", task));
             string comment = (string)Db.Value("SELECT c.text FROM comment c JOIN thread t ON t.id = c.thread_id WHERE t.entity_id = @p0 AND c.user_login = @p1", task, user);
-            Assert.Equal("Revision [1234]\n1.5h.\nNew state: Done\n\nFixed the parser\n", comment.Replace("\r", ""));
+            Assert.Equal("Revision [1234]\n1.5 SP.\nNew state: Done\n\nFixed the parser\n", comment.Replace("\r", ""));
         }
 
         [Fact]
         public void UpdateWithoutStateOrProgressOnlyAddsTheComment()
         {
             int task = Db.NewTask();
-            string user = Db.NewUser();
+            string user = Build.User().Login;
 
-            string result = Update("<update><taskID>" + task + "</taskID><revision>7</revision><comment>Refactored</comment><user>" + user + "</user></update>");
+            string result = Update("<update><taskID>" + task + "</taskID><revision>7</revision><comment>Refactored</comment><user>" + user + "</user><password>secret1</password></update>");
 
             Assert.Equal("OK", result);
             Assert.Equal(1, Db.Int("SELECT state_id FROM task WHERE id = @p0", task));
@@ -65,9 +65,13 @@ namespace SCRUM.Tests
         }
 
         [Fact]
-        public void UpdateReturnsTheErrorForMalformedXmlOrAnUnknownUser()
+        public void UpdateReturnsTheErrorForMalformedXmlAnUnknownUserOrAWrongPassword()
         {
             int task = Db.NewTask();
+            string user = Build.User().Login;
+            string wrongPassword = Update("<update><taskID>" + task + "</taskID><newTaskState>Done</newTaskState><workProgress>2</workProgress><revision>1</revision>"
+                + "<comment>c</comment><user>" + user + "</user><password>secret2</password></update>");
+            string noPassword = Update("<update><taskID>" + task + "</taskID><revision>1</revision><comment>c</comment><user>" + user + "</user></update>");
 
             string malformed = Update("<update><taskID>" + task + "</taskID>");
             string unknownUser = Update("<update><taskID>" + task + "</taskID><workProgress>2</workProgress><revision>1</revision><comment>c</comment><user>nobody</user></update>");
@@ -76,6 +80,10 @@ namespace SCRUM.Tests
             Assert.NotEmpty(malformed);
             Assert.NotEqual("OK", unknownUser);
             Assert.NotEmpty(unknownUser);
+            Assert.Equal("Unknown user or wrong password.", wrongPassword);
+            Assert.Equal(wrongPassword, noPassword);
+            Assert.Equal(1, Db.Int("SELECT state_id FROM task WHERE id = @p0", task));
+            Assert.Equal(0, Db.Int("SELECT count(*) FROM work_progress WHERE task_id = @p0", task));
             Assert.Equal(0, Db.Int("SELECT count(*) FROM thread WHERE entity_id = @p0", task));
         }
     }

@@ -76,7 +76,8 @@ namespace SCRUM.Core.BusinessObjects
             get {
                 if (inThread == null)
                 {
-                    inThread = DAOComment.GetThreadByID(inThread.ID);
+                    // Loaded once from this comment's stored row. A comment not stored yet has none.
+                    inThread = DAOComment.GetCommentByID(iD)?.InThread;
                 }
                 return inThread;
             

@@ -164,7 +164,7 @@ namespace SCRUM.Core.BusinessObjects
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.ID.GetHashCode();
         }
         /// <summary>
         /// Both arguments must be non-null. The comparison is by ID alone.

@@ -27,10 +27,8 @@ namespace SCRUM.Core.DAO
             }
             else
             {
-                // AddTab creates the tab for the user returned by the membership provider's
-                // GetUser, not for newUser. This branch therefore only reaches newUser when
-                // newUser is the one logged in.
-                DAOWidgetTab.AddTab("Start");
+                // The tab goes to newUser, after the tabs it already has.
+                ProviderFactory.Provider.CreateTab("Start", newUser, ProviderFactory.Provider.GetTabs(newUser).Count);
             }
         }
 

@@ -219,6 +219,15 @@ namespace SCRUM.Core.MembershipProviders
         }
 
         /// <summary>
+        /// Checks a login and its password; a disabled user is refused.
+        /// </summary>
+        public override bool ValidateUser(string username, string password)
+        {
+            User user = (User)GetUser(username, false);
+            return user != null && user.Enabled && password != null && user.Password == HashPassword(password);
+        }
+
+        /// <summary>
         /// Sets a password without the old one.
         /// </summary>
         public override bool ResetPasswordByAdmin(int userID, string password)
@@ -290,8 +299,6 @@ namespace SCRUM.Core.MembershipProviders
         public override string ResetPassword(string username, string answer) { throw new NotSupportedException(); }
         /// <summary>Not supported.</summary>
         public override bool UnlockUser(string userName) { throw new NotSupportedException(); }
-        /// <summary>Not supported.</summary>
-        public override bool ValidateUser(string username, string password) { throw new NotSupportedException(); }
         #endregion
     }
 }

@@ -57,17 +57,16 @@ namespace SCRUM.Core.MembershipProviders
         }
 
         /// <summary>
-        /// Loads the membership and role providers in one pass. Only membershipProvider is tested,
-        /// so reading RoleProvider also loads the membership providers, with membership going
-        /// first.
+        /// Loads the membership and role providers in one pass, membership first. Only roleProvider,
+        /// set last, is tested, so a load that failed or is still running is not taken as done.
         /// </summary>
         public static void LoadProviders()
         {
-            if (membershipProvider == null)
+            if (roleProvider == null)
             {
                 lock(lockObject)
                 {
-                    if (membershipProvider == null)
+                    if (roleProvider == null)
                     {
                         // Load registered providers and point membershipProvider
                         // to the default provider
@@ -76,7 +75,8 @@ namespace SCRUM.Core.MembershipProviders
 
                         ProvidersHelper.InstantiateProviders(section.Providers, membershipProviders, typeof(MembershipDataProvider));
                         // A default name with no matching entry gives null. The exception below
-                        // then stops the load before the role section is read.
+                        // then stops the load before the role section is read; the next read
+                        // tries again.
                         membershipProvider = membershipProviders[section.DefaultProvider];
 
                         if (membershipProvider == null)
