@@ -53,18 +53,18 @@ namespace SVNService
           DAOTask.UpdateTaskState(taskID, taskState);
 
         if (taskEffort.HasValue)
-          DAOWorkProgress.AddProgress(userLogin, taskID, DateTime.Now, DAOUser.HoursToStoryPoints(taskEffort.Value, DAOUser.GetByLogin(userLogin)), comment);
+        {
+          User user = DAOUser.GetByLogin(userLogin);
+          taskEffort = DAOUser.HoursToStoryPoints(taskEffort.Value, user);
+
+          DAOWorkProgress.AddProgress(userLogin, taskID, DateTime.Now, taskEffort.Value, comment);
+        }
 
         //إنشاء التعليق
         StringBuilder commentStr = new StringBuilder();
         commentStr.AppendLine(string.Format("{1} [{0}]", revison, (string)HttpContext.GetLocalResourceObject("/UpdateTask.asmx", "Revision")));
         if (taskEffort.HasValue)
-        {
-          User user = DAOUser.GetByLogin(userLogin);
-          taskEffort = DAOUser.HoursToStoryPoints(taskEffort.Value, user);
-
           commentStr.AppendLine(string.Format("{0} SP.", taskEffort.Value));
-        }
         if (!string.IsNullOrEmpty(taskState))
           commentStr.AppendLine(string.Format("{0} {1}", (string)HttpContext.GetLocalResourceObject("/UpdateTask.asmx", "NewState"),
                                                          (string)HttpContext.GetLocalResourceObject("/UpdateTask.asmx", taskState)));
