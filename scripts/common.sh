@@ -31,16 +31,16 @@ start_db() {
     su postgres -c "$PGBIN/initdb -D $data -A trust -U postgres" >/dev/null
     su postgres -c "$PGBIN/pg_ctl -D $data -l $data/log -w -o '-p $DB_PORT -k /tmp -c listen_addresses=127.0.0.1' start" >/dev/null
     psql -q -h 127.0.0.1 -p $DB_PORT -U postgres -c "CREATE DATABASE scrum"
-    psql -q -h 127.0.0.1 -p $DB_PORT -U postgres -d scrum -v ON_ERROR_STOP=1 -f "$ROOT/002_SCRUMCore/Database/schema.sql"
+    psql -q -h 127.0.0.1 -p $DB_PORT -U postgres -d scrum -v ON_ERROR_STOP=1 -f "$ROOT/SCRUM.Core/Database/schema.sql"
 }
 
-# fastcgi-mono-server4 with the web root 001_SVNService/src, behind nginx on 127.0.0.1:$WEB_PORT.
+# fastcgi-mono-server4 with the web root SVNService/src, behind nginx on 127.0.0.1:$WEB_PORT.
 start_web() {
     mkdir -p "$RUN"
     stop_web
-    sed -e "s|@RUN@|$RUN|g; s|@WEB_PORT@|$WEB_PORT|g; s|@FASTCGI_PORT@|$FASTCGI_PORT|g; s|@ROOT@|$ROOT/001_SVNService/src|g" \
+    sed -e "s|@RUN@|$RUN|g; s|@WEB_PORT@|$WEB_PORT|g; s|@FASTCGI_PORT@|$FASTCGI_PORT|g; s|@ROOT@|$ROOT/SVNService/src|g" \
         "$ROOT/scripts/nginx.conf" > "$RUN/nginx.conf"
-    setsid fastcgi-mono-server4 --applications=/:"$ROOT/001_SVNService/src" --socket=tcp:127.0.0.1:$FASTCGI_PORT \
+    setsid fastcgi-mono-server4 --applications=/:"$ROOT/SVNService/src" --socket=tcp:127.0.0.1:$FASTCGI_PORT \
         > "$RUN/fastcgi.log" 2>&1 < /dev/null &
     echo $! > "$RUN/fastcgi.pid"
     nginx -c "$RUN/nginx.conf"
