@@ -38,7 +38,7 @@ namespace SVNService
         if (doc.Root.Element("workProgress") != null && double.TryParse(doc.Root.Element("workProgress").Value, out tmpEffort))
           taskEffort = tmpEffort;
 
-        string revison = doc.Root.Element("revision").Value;
+        string revision = doc.Root.Element("revision").Value;
         string comment = doc.Root.Element("comment").Value;
         string userLogin = doc.Root.Element("user").Value;
         string password = (string)doc.Root.Element("password");
@@ -48,7 +48,7 @@ namespace SVNService
 
         Task task = DAOTask.GetTaskByID(taskID);
 
-        //تحديث البيانات
+        // Update the data
         if (!string.IsNullOrEmpty(taskState))
           DAOTask.UpdateTaskState(taskID, taskState);
 
@@ -60,14 +60,14 @@ namespace SVNService
           DAOWorkProgress.AddProgress(userLogin, taskID, DateTime.Now, taskEffort.Value, comment);
         }
 
-        //إنشاء التعليق
+        // Create the comment
         StringBuilder commentStr = new StringBuilder();
-        commentStr.AppendLine(string.Format("{1} [{0}]", revison, (string)HttpContext.GetLocalResourceObject("/UpdateTask.asmx", "Revision")));
+        commentStr.AppendLine(string.Format("{1} [{0}]", revision, HttpContext.GetLocalResourceObject("/UpdateTask.asmx", "Revision")));
         if (taskEffort.HasValue)
           commentStr.AppendLine(string.Format("{0} SP.", taskEffort.Value));
         if (!string.IsNullOrEmpty(taskState))
-          commentStr.AppendLine(string.Format("{0} {1}", (string)HttpContext.GetLocalResourceObject("/UpdateTask.asmx", "NewState"),
-                                                         (string)HttpContext.GetLocalResourceObject("/UpdateTask.asmx", taskState)));
+          commentStr.AppendLine(string.Format("{0} {1}", HttpContext.GetLocalResourceObject("/UpdateTask.asmx", "NewState"),
+                                                         HttpContext.GetLocalResourceObject("/UpdateTask.asmx", taskState)));
         commentStr.AppendLine();
         commentStr.AppendLine(string.Format("{0}", comment));
 
