@@ -17,13 +17,13 @@ namespace SCRUM.Core.DAO
         public static void CreateDefaultLayout(User newUser)
         {
             // -1 means no template profile exists for the user's default role.
-            int usersourceID = DAOUser.GetUserProfileID(newUser.DefaultRoleID);
+            int userProfileID = DAOUser.GetUserProfileID(newUser.DefaultRoleID);
 
-            if (usersourceID != -1)
+            if (userProfileID != -1)
             {
 
                 // Copies every tab of the profile, with its columns and widgets, to the new user.
-                CopyDashboardLayout(usersourceID, newUser.ID);
+                CopyDashboardLayout(userProfileID, newUser.ID);
             }
             else
             {
@@ -35,11 +35,11 @@ namespace SCRUM.Core.DAO
         /// <summary>
         /// Copies the dashboard layout.
         /// </summary>
-        /// <param name="usersourceID">The usersource ID.</param>
+        /// <param name="userProfileID">The user profile ID.</param>
         /// <param name="userID">The user ID.</param>
-        public static void CopyDashboardLayout(int usersourceID, int userID)
+        public static void CopyDashboardLayout(int userProfileID, int userID)
         {
-            IList<WidgetTab> tabs = DAOWidgetTab.GetTabsForProfile(usersourceID);
+            IList<WidgetTab> tabs = DAOWidgetTab.GetTabsForProfile(userProfileID);
 
             for (int t = 0; t < tabs.Count; t++)
             {
