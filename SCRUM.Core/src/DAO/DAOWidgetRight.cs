@@ -60,13 +60,12 @@ namespace SCRUM.Core.DAO
         /// <summary>
         /// Gets the rights of the user to see and modify specific widget
         /// </summary>
-        /// <param name="currentUser">ID of the user</param>
+        /// <param name="userID">ID of the user</param>
         /// <param name="widgetTypeID">ID of the widget type</param>
         /// <returns>Rights of the user for the widget</returns>
-        public static UserRightForWidget GetUserRightForWidget(int currentUser, int widgetTypeID)
+        public static UserRightForWidget GetUserRightForWidget(int userID, int widgetTypeID)
         {
-            // currentUser is the user's ID, not a user object.
-            return ProviderFactory.Provider.GetUserRightForWidget(currentUser, widgetTypeID);
+            return ProviderFactory.Provider.GetUserRightForWidget(userID, widgetTypeID);
         }
 
         #endregion //WidgetRightProvider

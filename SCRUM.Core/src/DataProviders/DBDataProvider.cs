@@ -848,10 +848,10 @@ namespace SCRUM.Core.DataProviders
         /// The user can see a widget type when one of the user's roles (the default role and the
         /// roles in teams) has a view right on it, and modify it when one such right allows writing.
         /// </summary>
-        public override UserRightForWidget GetUserRightForWidget(int currentUser, int widgetTypeID)
+        public override UserRightForWidget GetUserRightForWidget(int userID, int widgetTypeID)
         {
-            return GetOne("widget/GetUserRightForWidget", r => new UserRightForWidget(currentUser, widgetTypeID, (bool)r["can_see"], (bool)r["can_modify"]),
-                "userID", currentUser, "widgetTypeID", widgetTypeID);
+            return GetOne("widget/GetUserRightForWidget", r => new UserRightForWidget(userID, widgetTypeID, (bool)r["can_see"], (bool)r["can_modify"]),
+                "userID", userID, "widgetTypeID", widgetTypeID);
         }
         #endregion
 

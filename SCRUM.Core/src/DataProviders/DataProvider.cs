@@ -693,14 +693,13 @@ namespace SCRUM.Core.DataProviders
 		/// <param name="rightID">The right ID.</param>
 		public abstract void RemoveViewRight(int rightID);
 		/// <summary>
-		/// Resolves the effective right one user has on one widget type. Despite its name,
-		/// currentUser is a numeric user ID, not a User object. The stored rights are kept per role
-		/// and widget type, through AddViewRight, RemoveViewRight, UpdateWriteRight and
+		/// Resolves the effective right one user has on one widget type. The stored rights are kept
+		/// per role and widget type, through AddViewRight, RemoveViewRight, UpdateWriteRight and
 		/// GetWidgetRights. An implementation therefore has to go from the user to their roles to
 		/// produce a single answer. Any change to how roles are assigned (AddUserInRole,
 		/// EditUserInRole, DeleteUserInRole) can change what this returns.
 		/// </summary>
-		public abstract UserRightForWidget GetUserRightForWidget(int currentUser, int widgetTypeID);
+		public abstract UserRightForWidget GetUserRightForWidget(int userID, int widgetTypeID);
 
 		#endregion
 
