@@ -131,8 +131,7 @@ namespace SCRUM.Core.MembershipProviders
                 {
                     // ID and NAME are cast directly. A DBNull in either column throws
                     // InvalidCastException.
-                    Role o = new Role((int)reader["ID"], (string)reader["NAME"]);
-                    list.Add(o);
+                    list.Add(new Role((int)reader["ID"], (string)reader["NAME"]));
                 }
             }
             finally
@@ -247,9 +246,8 @@ namespace SCRUM.Core.MembershipProviders
         /// <returns>The user\'s role.</returns>
         public override Role GetRoleByID(int id)
         {
-            // Stays default(Role) when no row matches, and that value is what the caller gets for
-            // an unknown ID.
-            Role u = default(Role);
+            // Stays null when no row matches, and null is what the caller gets for an unknown ID.
+            Role role = null;
 
             try
             {
@@ -262,7 +260,7 @@ namespace SCRUM.Core.MembershipProviders
                 // Only the first row is used, even if the command returns more.
                 if (reader.Read())
                 {
-                    u = new Role((int)reader["ID"], (string)reader["NAME"]);
+                    role = new Role((int)reader["ID"], (string)reader["NAME"]);
                 }
             }
             finally
@@ -270,7 +268,7 @@ namespace SCRUM.Core.MembershipProviders
                 MembershipDBDataProvider.connection.Close();
             }
 
-            return u;
+            return role;
         }
 
         /// <summary>
@@ -280,7 +278,7 @@ namespace SCRUM.Core.MembershipProviders
         /// <returns>The user\'s role</returns>
         public override Role GetRoleForUser(User user)
         {
-            Role u = default(Role);
+            Role role = null;
 
             try
             {
@@ -295,7 +293,7 @@ namespace SCRUM.Core.MembershipProviders
                 // as the user's highest.
                 if (reader.Read())
                 {
-                    u = new Role((int)reader["ID"], (string)reader["NAME"]);
+                    role = new Role((int)reader["ID"], (string)reader["NAME"]);
                 }
             }
             finally
@@ -303,7 +301,7 @@ namespace SCRUM.Core.MembershipProviders
                 MembershipDBDataProvider.connection.Close();
             }
 
-            return u;
+            return role;
         }
     }
 }
