@@ -33,7 +33,7 @@ namespace SCRUM.Core.BusinessObjects
             : base(id)
         {
             // The key is the type name plus "State". For example, StateTypes.Bli gives "BliState".
-            this.Name = LocalizeString(type.ToString()+"State", name); ;
+            this.Name = LocalizeString(type.ToString()+"State", name);
             this.Type = type;
         }
         public static State DefaultState(StateTypes type)

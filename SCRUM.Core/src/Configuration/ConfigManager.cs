@@ -19,14 +19,14 @@ namespace SCRUM.Core.Configuration
         private static Config _currentConfig;
 
         /// <summary>
-        /// The configFilePath app setting must exist, or ToString throws and the type fails to
+        /// The configFilePath app setting must exist, or TrimStart throws and the type fails to
         /// initialize. TrimStart drops leading backslashes so the path joins directly onto
         /// BaseDirectory, e.g. "\Config.xml" becomes BaseDirectory + "Config.xml".
         /// </summary>
         static ConfigManager()
         {
             // Get configFilePath location from the Web.Config
-            fileName = AppDomain.CurrentDomain.BaseDirectory + System.Configuration.ConfigurationManager.AppSettings["configFilePath"].ToString().TrimStart('\\');
+            fileName = AppDomain.CurrentDomain.BaseDirectory + System.Configuration.ConfigurationManager.AppSettings["configFilePath"].TrimStart('\\');
 
             // Read once per AppDomain. Later edits to the file are not picked up.
             CurrentConfig = Load();

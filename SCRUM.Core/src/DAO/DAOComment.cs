@@ -153,7 +153,7 @@ namespace SCRUM.Core.DAO
             Comment newComment = new Comment(0, text, date, login, newThread);
             // The two inserts are separate calls with no transaction around them. If this one
             // fails, the thread remains without a comment. The created comment is not returned.
-            newComment = DAOComment.CreateNewComment(newComment, -1);
+            DAOComment.CreateNewComment(newComment, -1);
         }
     }
 }
