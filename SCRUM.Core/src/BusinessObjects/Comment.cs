@@ -14,7 +14,7 @@ namespace SCRUM.Core.BusinessObjects
         private int iD;
         private string text;
         private DateTime date;
-        private string userLoginValue;
+        private string userLogin;
         
         public int ID
         {
@@ -30,11 +30,6 @@ namespace SCRUM.Core.BusinessObjects
         {
             get => date;
             set => date = value;
-        }
-        private string userLogin
-        {
-            get => userLoginValue;
-            set => userLoginValue = value;
         }
 
         /// <summary>
